@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class leaderboard : MonoBehaviour {
+    static System.Action<bool> hi;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    //login
+    void OnClick()
+    {
+        // Signs in only when needed. If sign-in fails, nothing is shown.
+        if (Social.localUser.authenticated)
+        {
+            Social.ShowLeaderboardUI();
+        }
+        else
+        {
+            
+            Social.localUser.Authenticate((bool success) =>
+            {
+                if (success)
+                {
+                    Social.ShowLeaderboardUI();
+                }
+            });
+            
+        }
+    }
+
+}
