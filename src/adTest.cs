@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Subscribes to interstitial load results, then shows a bottom banner and requests one
-/// interstitial.
+/// interstitial; a removed ad kind (delBanners, delInter) is not shown.
 /// </summary>
 public class adTest : MonoBehaviour {
 
@@ -13,7 +13,8 @@ public class adTest : MonoBehaviour {
 		
 		AdMobAndroidManager.interstitialReceivedAdEvent += succes;
 		AdMobAndroid.init("YOUR_ADMOB_BANNER_UNIT_ID");
-		AdMobAndroid.createBanner(AdMobAndroidAd.smartBanner, AdMobAdPlacement.BottomCenter);
+		if (PlayerPrefs.GetInt("delBanners") != 1)
+			AdMobAndroid.createBanner(AdMobAndroidAd.smartBanner, AdMobAdPlacement.BottomCenter);
 		AdMobAndroid.requestInterstital("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
 		
 	}
@@ -26,7 +27,14 @@ public class adTest : MonoBehaviour {
 	}
 	
 	void succes(){
-		// Shows the interstitial as soon as it loads.
-		AdMobAndroid.displayInterstital();
+		// Shows the interstitial as soon as it loads, unless fullscreen ads were removed.
+		if (PlayerPrefs.GetInt("delInter") != 1)
+			AdMobAndroid.displayInterstital();
+	}
+
+	void OnDestroy(){
+		// The events are static, so a reloaded scene would otherwise keep this object's handlers.
+		AdMobAndroidManager.interstitialFailedToReceiveAdEvent -= failed;
+		AdMobAndroidManager.interstitialReceivedAdEvent -= succes;
 	}
 }

@@ -114,7 +114,10 @@ namespace UnityEngine {
         // Builds the objects of a level; the start hands it in (Unity loads scenes instead).
         public static Action<int> levelBuilder;
 
+        // Destroys the objects of the loaded level (each gets OnDestroy), then builds and starts the new one.
         public static void LoadLevel(int level) {
+            foreach (GameObject o in GameObject.scene.ToList())
+                o.SendMessage("OnDestroy");
             GameObject.scene.Clear();
             loadedLevel = level;
             levelBuilder?.Invoke(level);

@@ -111,8 +111,17 @@ public class SceneTests {
         Load("gold=0");
         Assert.Contains("ads: banner smartBanner at BottomCenter\nads: interstitial requested for YOUR_ADMOB_INTERSTITIAL_UNIT_ID\nads: interstitial shown\n",
             output.ToString().Replace("\r", ""));
+        Application.LoadLevel(0);
         output.GetStringBuilder().Clear();
         AdMobAndroidManager.interstitialFailedToReceiveAdEvent("no fill");
         Assert.Equal("ads: interstitial requested for YOUR_ADMOB_INTERSTITIAL_UNIT_ID\nads: interstitial shown\n", output.ToString().Replace("\r", ""));
+    }
+
+    [Fact]
+    public void AdTestLeavesOutRemovedAds() {
+        Load("delBanners=1 delInter=1");
+        Assert.Contains("ads: interstitial requested", output.ToString());
+        Assert.DoesNotContain("ads: banner smartBanner", output.ToString());
+        Assert.DoesNotContain("ads: interstitial shown", output.ToString());
     }
 }
