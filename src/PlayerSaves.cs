@@ -72,7 +72,7 @@ public class PlayerSaves : MonoBehaviour {
 
     public static bool GetBool(string key) {
         // Matches the text written by bool.ToString(), so any other stored text reads as false.
-        return Decrypt(PlayerPrefs.GetString(Encrypt(key))) == "True" ? true : false;
+        return Decrypt(PlayerPrefs.GetString(Encrypt(key))) == "True";
     }
 
     private static string Encrypt(string clearText) {
