@@ -56,9 +56,9 @@ public class extrasButton : MonoBehaviour {
     }
 
     void OnClick() {
-        int gm = PlayerPrefs.GetInt("gold");
+        int gold = PlayerPrefs.GetInt("gold");
         int cost;
-        if (int.TryParse(price.text, out cost) && gm >= cost)
+        if (int.TryParse(price.text, out cost) && gold >= cost)
         {
             // Gold is taken before the level branches run.
             PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") - int.Parse(price.text));
