@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class leaderboard : MonoBehaviour {
-    static System.Action<bool> hi;
 	// Use this for initialization
 	void Start () {
 	
