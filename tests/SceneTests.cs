@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Each job through the level-0 builder and the clicks of the start.
+// Each script through the level-0 builder and the clicks of the start.
 public class SceneTests {
     readonly StringWriter output = new StringWriter();
 
