@@ -106,8 +106,6 @@ public class SceneTests {
 
     [Fact]
     public void AdTestShowsBannerAndInterstitialAndRetries() {
-        AdMobAndroidManager.interstitialReceivedAdEvent = null;
-        AdMobAndroidManager.interstitialFailedToReceiveAdEvent = null;
         Load("gold=0");
         Assert.Contains("ads: banner smartBanner at BottomCenter\nads: interstitial requested for YOUR_ADMOB_INTERSTITIAL_UNIT_ID\nads: interstitial shown\n",
             output.ToString().Replace("\r", ""));
